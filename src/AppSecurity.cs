@@ -47,6 +47,16 @@ namespace BriefClips
             return IV;
         }
 
+        public static byte[] tripleDESEncrypt(string Data)
+        {
+            return tripleDESEncrypt(Data, null, null);
+        }
+
+        public static string tripleDESDecrypt(byte[] Data)
+        {
+            return tripleDESDecrypt(Data, null, null);
+        }
+
         public static byte[] tripleDESEncrypt(string Data, byte[] Key, byte[] IV)
         {
             try
@@ -339,7 +349,7 @@ namespace BriefClips
             {
                 return true;
             }
-            return !timeLimitExpired(policyCode, timeInUse);
+            return isPolicyCodeValid(policyCode) && !timeLimitExpired(policyCode, timeInUse);
         }
 
         private static bool timeLimitExpired(string policyCode, TimeSpan TimeInUse)

@@ -406,7 +406,7 @@ namespace BriefClips {
 			  rtbClip.Text = "";
 			  rtbClip.Rtf = "";
 			  pbxClip.Image = null;
-			  webClip.Url = null;
+			  webClip.DocumentText = "";
 			  txtClip.Visible = false;
 			  rtbClip.Visible = false;
 			  pbxClip.Visible = false;
@@ -496,7 +496,7 @@ namespace BriefClips {
 				txtClip.Text = "";
 				rtbClip.Rtf = "";
 				pbxClip.Image = null;
-				webClip.Url = null;
+				webClip.DocumentText = "";
 				mniClip.Visible = false;
 			}
 			updateStatusStrip();
