@@ -395,6 +395,9 @@ namespace BriefClips
 
         private static void reverseBytes(ref byte[] bytes)
         {
+            // The reversed bytes go into a copy, so an array that the registry handed out, or
+            // has just stored, keeps its order.
+            bytes = (byte[])bytes.Clone();
             int i = 0;
             int j = bytes.Length - 1;
             while (i < bytes.Length / 2)

@@ -131,10 +131,9 @@ namespace BriefClips
         {
             Valid = false;
             initClipData();
-            // Wrapping the clipboard object in a new DataObject lets it be read the same way as a
-            // caller-supplied one.
-            DataObject data = new DataObject(Clipboard.GetDataObject());
-            Valid = populateClip(data);
+            // The clipboard's own data object is read directly, through the same IDataObject
+            // calls as a caller-supplied DataObject.
+            Valid = populateClip(Clipboard.GetDataObject());
         }
         
         public Clip(DataObject data)
@@ -156,7 +155,7 @@ namespace BriefClips
             Valid = openClip(fileName);
         }
 
-        private bool populateClip(DataObject data)
+        private bool populateClip(IDataObject data)
         {
             bool validData = false;
             initClipData();
