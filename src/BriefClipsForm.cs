@@ -393,7 +393,7 @@ namespace BriefClips {
 						newSelNode = treClips.Nodes[0];
 					}
 				}
-				treClips.Nodes.Remove(treClips.SelectedNode);
+				treClips.SelectedNode.Remove();
 				treClips.SelectedNode = newSelNode;
 				// Quick-select items are keyed by the clip name, the same key the tree node uses.
 				ddbClips.DropDown.Items.RemoveByKey(name);
@@ -1129,8 +1129,9 @@ namespace BriefClips {
 			if (parentNode == null) { return false; }
 			if (currNode.Index + posOffset < 0) { return false; }
 			if (currNode.Index + posOffset > parentNode.Nodes.Count - 1) { return false; }
-			treClips.Nodes.Remove(currNode);
-			parentNode.Nodes.Insert(currNode.Index + posOffset, currNode);
+			int newIndex = currNode.Index + posOffset;
+			currNode.Remove();
+			parentNode.Nodes.Insert(newIndex, currNode);
 			treClips.SelectedNode = currNode;
 			return true;
 		}

@@ -6,9 +6,12 @@
  * The clipboard viewer part does the host's work: after SetClipboardViewer(hwnd), every change
  * of the X CLIPBOARD selection (reported by XFixes) posts WM_DRAWCLIPBOARD to that window, as a
  * ClientMessage of type _SWF_PostMessageAtom, which Mono's X11 driver hands to its WndProc.
- * This process's viewers are all notified directly, so there is never a next viewer.
+ * This process's viewers are all notified directly, so there is never a next viewer. Windows
+ * notifies a viewer of its own program's copies at once, while the program's guards still hold;
+ * here the notice would come later, so changes made by the viewer's own X client are left out.
  */
 #include <X11/Xlib.h>
+#include <X11/Xlibint.h>
 #include <X11/extensions/Xfixes.h>
 #include <pthread.h>
 
@@ -29,11 +32,16 @@ static int ignore_own_errors(Display *d, XErrorEvent *e)
 	return previous_handler ? previous_handler(d, e) : 0;
 }
 
-static void notify_viewers(Atom post_atom)
+static void notify_viewers(Atom post_atom, Window owner)
 {
+	/* Windows of one X client share the bits above the server's resource mask. */
+	unsigned long client_bits = ~display->resource_mask;
+
 	pthread_mutex_lock(&lock);
 	for (int i = 0; i < viewer_count; i++) {
 		XEvent ev = {0};
+		if ((owner & client_bits) == ((unsigned long)viewers[i] & client_bits))
+			continue;
 		ev.xclient.type = ClientMessage;
 		ev.xclient.window = (Window)viewers[i];
 		ev.xclient.message_type = post_atom;
@@ -60,7 +68,7 @@ static void *watch_clipboard(void *unused)
 		XEvent ev;
 		XNextEvent(display, &ev);
 		if (ev.type == event_base + XFixesSelectionNotify)
-			notify_viewers(post_atom);
+			notify_viewers(post_atom, ((XFixesSelectionNotifyEvent *)&ev)->owner);
 	}
 	return NULL;
 }

@@ -36,7 +36,12 @@ namespace BriefClips.Tests
         {
             BriefClipsForm form = new BriefClipsForm(clipbookFile);
             form.Shown -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, typeof(BriefClipsForm).GetMethod("BriefClipsForm_Shown", Members));
+            // Leaves the clipboard viewers as the program does when its window closes.
+            form.HandleDestroyed += (s, e) => Call(form, "WatchClipboard", false);
             form.Show();
+            // Activation arrives a little after Show; the tests then say which window is active
+            // through the form's Activated and Deactivate handlers.
+            PumpUntil(() => false, 300);
             Call(form, "initBriefClips", clipbookFile);
             return form;
         }
@@ -123,12 +128,15 @@ namespace BriefClips.Tests
         }
 
         /// <summary>
-        /// Runs xclip as another program would. The form keeps handling messages meanwhile, since
-        /// it serves the clipboard it owns.
+        /// Runs xsel on the clipboard as another program would: "-i" copies the input, "-o"
+        /// prints what is there. The form keeps handling messages meanwhile, since it serves the
+        /// clipboard it owns.
         /// </summary>
-        public static string Xclip(string args, string input = null)
+        public static string Xsel(string args, string input = null)
         {
-            ProcessStartInfo psi = new ProcessStartInfo("xclip", args);
+            // The form's own clipboard requests reach the X server first.
+            PumpUntil(() => false, 100);
+            ProcessStartInfo psi = new ProcessStartInfo("xsel", "--clipboard " + args);
             psi.UseShellExecute = false;
             psi.RedirectStandardInput = true;
             psi.RedirectStandardOutput = input == null;
@@ -136,7 +144,7 @@ namespace BriefClips.Tests
             if (input != null) { p.StandardInput.Write(input); }
             p.StandardInput.Close();
             System.Threading.Tasks.Task<string> output = input == null ? p.StandardOutput.ReadToEndAsync() : null;
-            Assert.True(PumpUntil(() => p.HasExited), "xclip did not finish");
+            Assert.True(PumpUntil(() => p.HasExited), "xsel did not finish");
             return output == null ? null : output.Result;
         }
 
