@@ -1,0 +1,163 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace BriefClips.Tests
+{
+    public class WindowTests
+    {
+        [Fact]
+        public void ScreenshotCopiesTheChosenRegion()
+        {
+            Bitmap screen = new Bitmap(100, 80);
+            screen.SetPixel(20, 30, Color.Blue);
+
+            Bitmap region = Screenshot.CopyBmpRect(screen, new Rectangle(20, 30, 10, 5));
+
+            Assert.Equal(new Size(10, 5), region.Size);
+            Assert.Equal(Color.Blue.ToArgb(), region.GetPixel(0, 0).ToArgb());
+            Assert.Null(Screenshot.CopyBmpRect(screen, new Rectangle(20, 30, 0, 5)));
+        }
+
+        [Fact]
+        public void DraggedRegionBecomesAnImageClipAndEscapeAddsNone()
+        {
+            using (BriefClipsForm form = Harness.Start())
+            {
+                Harness.WhenOpen<Screenshot>(shot => {
+                    shot.rect = new Rectangle(10, 20, 40, 30);
+                    shot.Close();
+                });
+                Harness.Get<ToolStripButton>(form, "btnScreenshot").PerformClick();
+
+                Assert.Single(Harness.Tree(form).Nodes[0].Nodes);
+                Assert.Equal(new Size(40, 30), Harness.Get<PictureBox>(form, "pbxClip").Image.Size);
+                Assert.True(form.Visible);
+
+                Harness.WhenOpen<Screenshot>(shot => Harness.Call(shot, "Screenshot_KeyDown", shot, new KeyEventArgs(Keys.Escape)));
+                Harness.Get<ToolStripMenuItem>(form, "cmnuSysTrayScreenshot").PerformClick();
+                Assert.Single(Harness.Tree(form).Nodes[0].Nodes);
+            }
+        }
+
+        [Fact]
+        public void SaveImageWritesEachFormatByItsExtension()
+        {
+            string dir = Harness.TempDir();
+            using (BriefClipsForm form = Harness.Start())
+            {
+                ClipInfo clip = Harness.Book(form).addClip(new DataObject(DataFormats.Bitmap, new Bitmap(24, 16)));
+                Harness.Call(form, "addNodeToTree", clip);
+                form.AppOpts.LastDir = dir + Path.DirectorySeparatorChar;
+                ImageFormat[] formats = { ImageFormat.Bmp, ImageFormat.Jpeg, ImageFormat.Gif, ImageFormat.Png, ImageFormat.Tiff };
+                string[] extensions = { ".bmp", ".jpg", ".gif", ".png", ".tiff" };
+                for (int i = 0; i < extensions.Length; i++)
+                {
+                    string file = Path.Combine(dir, "picture" + extensions[i]);
+                    Harness.WhenOpen(f => f.GetType().Name == "DialogForm", dialog => ChooseFile(dialog, file));
+                    Harness.Get<ToolStripMenuItem>(form, "cmnuImageSave").PerformClick();
+
+                    using (Image saved = Image.FromFile(file))
+                    {
+                        Assert.Equal(formats[i].Guid, saved.RawFormat.Guid);
+                        Assert.Equal(new Size(24, 16), saved.Size);
+                    }
+                }
+            }
+        }
+
+        /// <summary>Types the file name into a file dialog and presses its Save button.</summary>
+        static void ChooseFile(Form dialog, string file)
+        {
+            foreach (Control control in AllControls(dialog))
+            {
+                ComboBox box = control as ComboBox;
+                if (box != null && box.DropDownStyle == ComboBoxStyle.DropDown) { box.Text = file; }
+            }
+            foreach (Control control in AllControls(dialog))
+            {
+                if (control is Button && control.Text.Replace("&", "") == "Save") { ((Button)control).PerformClick(); }
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                yield return control;
+                foreach (Control child in AllControls(control)) { yield return child; }
+            }
+        }
+
+        [Fact]
+        public void AlwaysOnTopIsSetAndStored()
+        {
+            using (BriefClipsForm form = Harness.Start())
+            {
+                Harness.Get<ToolStripButton>(form, "btnTopMost").PerformClick();
+                Assert.True(form.TopMost);
+                Assert.True(new AppOptions().TopMost);
+
+                Harness.Get<ToolStripMenuItem>(form, "cmnuSysTrayTOP").PerformClick();
+                Assert.False(form.TopMost);
+                Assert.False(new AppOptions().TopMost);
+            }
+        }
+
+        [Fact]
+        public void WithMinOnXClickTheCloseBoxKeepsTheWindowWhileExitAndAltF4Close()
+        {
+            BriefClipsForm form = Harness.Start();
+            form.AppOpts.MinOnXClick = true;
+            form.Close();
+            Assert.False(form.IsDisposed);
+
+            Harness.Get<ToolStripMenuItem>(form, "mniClipbookExitBriefClips").PerformClick();
+            Assert.True(form.IsDisposed);
+
+            form = Harness.Restart();
+            form.AppOpts.MinOnXClick = true;
+            Harness.Call(form, "BriefClipsForm_KeyDown", form, new KeyEventArgs(Keys.Alt | Keys.F4));
+            form.Close();
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void StartRegistersTheFileTypesAndOpenAtStartupWritesTheRunValue()
+        {
+            using (BriefClipsForm form = Harness.Start())
+            {
+                Assert.Equal("ClipbookFile", Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Classes\.cbk", "", null));
+                Assert.Equal("ClipFile", Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Classes\.cli", "", null));
+                Assert.Equal("\"" + Application.ExecutablePath + "\" \"%1\"", Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Classes\ClipbookFile\shell\Open\Command", "", null));
+
+                const string run = @"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Run";
+                form.AppOpts.OpenAtStartup = true;
+                form.AppOpts.writeOptsToReg();
+                Assert.Equal(Application.ExecutablePath, Registry.GetValue(run, "BriefClips", null));
+                form.AppOpts.OpenAtStartup = false;
+                form.AppOpts.writeOptsToReg();
+                Assert.Null(Registry.GetValue(run, "BriefClips", null));
+            }
+        }
+
+        [Fact]
+        public void AboutBoxShowsTheVersion()
+        {
+            using (BriefClipsForm form = Harness.Start())
+            {
+                string version = null;
+                Harness.WhenOpen<AboutBox>(about => {
+                    version = Harness.Get<Label>(about, "lblVersion").Text;
+                    about.Close();
+                });
+                Harness.Get<ToolStripMenuItem>(form, "mniHelpAbout").PerformClick();
+                Assert.Equal("Version " + Properties.Resources.Version, version);
+            }
+        }
+    }
+}
