@@ -74,6 +74,8 @@ namespace BriefClips {
 			isClipboardMonitored = false;
 			ddbClips.DropDown.AutoSize = true;
 			openClipbookFromFile(clipBookFile);
+			// A start file that does not exist leaves no clipbook, so an empty one is started.
+			if (_clipbook == null) { openClipbookFromFile(null); }
 			applyOptions();
 			treClips.Focus();
 		}

@@ -46,7 +46,7 @@ namespace BriefClips.Tests
             using (BriefClipsForm form = Harness.Start(file))
             {
                 Assert.Equal("Error opening file", caption());
-                Assert.Null(Harness.Book(form));
+                Assert.Equal("New Clipbook", Harness.Tree(form).Nodes[0].Text);
             }
         }
 
