@@ -40,7 +40,8 @@ static void notify_viewers(Atom post_atom, Window owner)
 	pthread_mutex_lock(&lock);
 	for (int i = 0; i < viewer_count; i++) {
 		XEvent ev = {0};
-		if ((owner & client_bits) == ((unsigned long)viewers[i] & client_bits))
+		/* No owner (its program ended) holds no copy; Mono reads no clipboard then. */
+		if (owner == None || (owner & client_bits) == ((unsigned long)viewers[i] & client_bits))
 			continue;
 		ev.xclient.type = ClientMessage;
 		ev.xclient.window = (Window)viewers[i];
