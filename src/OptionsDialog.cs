@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace BriefClips
@@ -12,8 +11,6 @@ namespace BriefClips
     {
         private System.ComponentModel.IContainer components = null;
         public AppOptions opts;
-        private Font textFont;
-        private Color textColor;
         private int[] customColors;
         private TabControl tabOptions;
         private TabPage tabBehavior;
@@ -770,11 +767,10 @@ namespace BriefClips
             chkBalloonOnNewClip.Checked = opts.BalloonOnNewClip;
             nudOpacity.Value = (decimal)Math.Round(opts.Opacity * 100);
             cboWindowState.SelectedIndex = (int)opts.WindowState;
-            textFont = opts.TextFont;
-            textColor = opts.TextColor;
+            // The sample label holds the chosen font and colour until OK.
+            lblTextSample.Font = opts.TextFont;
+            lblTextSample.ForeColor = opts.TextColor;
             customColors = opts.CustomColors;
-            lblTextSample.Font = textFont;
-            lblTextSample.ForeColor = textColor;
 
             // Only the first account is stored, so only that one is shown.
             EmailAcct acct = opts.EmailAccounts.First == null ? new EmailAcct() : opts.EmailAccounts.First.Value;
@@ -800,11 +796,9 @@ namespace BriefClips
 
 
         private void btnTextFont_Click(object sender, EventArgs e) {
-            dlgFont.Font = textFont;
-            if (dlgFont.ShowDialog(this) == DialogResult.OK) {
-                textFont = dlgFont.Font;
-                lblTextSample.Font = textFont;
-            }
+            dlgFont.Font = lblTextSample.Font;
+            if (dlgFont.ShowDialog(this) == DialogResult.OK)
+                lblTextSample.Font = dlgFont.Font;
         }
 
 
@@ -812,12 +806,11 @@ namespace BriefClips
         /// The custom colours made in the dialog are kept in the options with the chosen colour.
         /// </summary>
         private void btnTextColor_Click(object sender, EventArgs e) {
-            dlgColor.Color = textColor;
+            dlgColor.Color = lblTextSample.ForeColor;
             dlgColor.CustomColors = customColors;
             if (dlgColor.ShowDialog(this) == DialogResult.OK) {
-                textColor = dlgColor.Color;
+                lblTextSample.ForeColor = dlgColor.Color;
                 customColors = dlgColor.CustomColors;
-                lblTextSample.ForeColor = textColor;
             }
         }
 
@@ -862,8 +855,8 @@ namespace BriefClips
             opts.BalloonOnNewClip = chkBalloonOnNewClip.Checked;
             opts.Opacity = (double)nudOpacity.Value / 100;
             opts.WindowState = (FormWindowState)cboWindowState.SelectedIndex;
-            opts.TextFont = textFont;
-            opts.TextColor = textColor;
+            opts.TextFont = lblTextSample.Font;
+            opts.TextColor = lblTextSample.ForeColor;
             opts.CustomColors = customColors;
 
             EmailAcct acct = opts.EmailAccounts.First == null ? new EmailAcct() : opts.EmailAccounts.First.Value;
