@@ -275,7 +275,16 @@ namespace BriefClips
             }
 
             sb.Append('=');
-            byte[] encryptedBytes = Convert.FromBase64String(sb.ToString());
+            byte[] encryptedBytes;
+            try
+            {
+                encryptedBytes = Convert.FromBase64String(sb.ToString());
+            }
+            catch (FormatException)
+            {
+                // A key whose characters give no policy code has none.
+                return null;
+            }
 
             string policyCode = tripleDESDecrypt(encryptedBytes, key, IV);
 

@@ -714,7 +714,7 @@ namespace BriefClips
           this.notifyIcon.Icon = ((System.Drawing.Icon)(resources.GetObject("notifyIcon.Icon")));
           this.notifyIcon.Text = "BriefClips";
           this.notifyIcon.Visible = true;
-          this.notifyIcon.Click += new System.EventHandler(this.notifyIcon_Click);
+          this.notifyIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(this.notifyIcon_Click);
           // 
           // cmnuSysTray
           // 

@@ -278,7 +278,7 @@ namespace BriefClips {
 		}
 
 		private void addClipToQuickSelect(ClipInfo ci) {
-			ToolStripButton tsi = new ToolStripButton(ci.Label, null, null, ci.Name);
+			ToolStripMenuItem tsi = new ToolStripMenuItem(ci.Label, null, null, ci.Name);
 			ddbClips.DropDown.Items.Add(tsi);
 			if (ddbClips.DropDown.Items.Count == 1) {
 				ToolStripItem tsiDummy = ddbClips.DropDown.Items.Add("Dummy");
@@ -806,13 +806,15 @@ namespace BriefClips {
 		private void BriefClips_FormClosed(object sender, FormClosedEventArgs e) {
 			WatchClipboard(false);
 		}
-		private void notifyIcon_Click(object sender, EventArgs e) {
-			// NotifyIcon.Click passes MouseEventArgs. Only a left click restores the window, and
-			// Show undoes the Hide done in Resize.
-			MouseEventArgs mea = (MouseEventArgs)e;
-			if (WindowState == FormWindowState.Minimized && mea.Button == MouseButtons.Left) {
+		private void notifyIcon_Click(object sender, MouseEventArgs e) {
+			// NotifyIcon.MouseClick passes the button. Only a left click restores the window, and
+			// Show undoes the Hide done in Resize, which is held off meanwhile: under Mono the
+			// window still reads as minimised while Show runs.
+			if (WindowState == FormWindowState.Minimized && e.Button == MouseButtons.Left) {
+				this.Resize -= frmBriefClips_Resize;
 				this.Show();
 				WindowState = FormWindowState.Normal;
+				this.Resize += frmBriefClips_Resize;
 			}
 		}
 		/// <summary>
@@ -951,12 +953,13 @@ namespace BriefClips {
 		}
 
 		/// <summary>
-		/// The window is hidden and given 250 ms to vanish so it is left out of the capture. The
+		/// The window is hidden, its messages handled so the hide reaches the screen, and given
+		/// 250 ms to vanish so it is left out of the capture. The
 		/// full screen is grabbed before the selection dialog opens, so the dialog is not in the
 		/// image.
 		/// </summary>
 		private void TakeScreenshot() {
-			if (this.WindowState != FormWindowState.Minimized) { this.Visible = false; Thread.Sleep(250);}
+			if (this.WindowState != FormWindowState.Minimized) { this.Visible = false; Application.DoEvents(); Thread.Sleep(250);}
 			GrabFullScreen();
 			Screenshot sshot = new Screenshot();
 			sshot.ShowDialog(this);

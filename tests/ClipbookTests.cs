@@ -179,7 +179,7 @@ namespace BriefClips.Tests
                 ToolStripDropDownButton quickSelect = Harness.Get<ToolStripDropDownButton>(form, "ddbClips");
                 ToolStripItem first = quickSelect.DropDown.Items[0];
 
-                Harness.Call(form, "ddbClips_DropDownItemClicked", quickSelect, new ToolStripItemClickedEventArgs(first));
+                first.PerformClick();
 
                 Assert.Equal(first.Name, Harness.Tree(form).SelectedNode.Name);
                 Assert.Equal("one", Harness.Get<TextBox>(form, "txtClip").Text);

@@ -93,6 +93,19 @@ namespace BriefClips.Tests
                 register.PerformClick();
                 Assert.True(Harness.Get<PictureBox>(dialog, "pbxKeyValid").Visible);
                 Assert.Equal("The Registration Key you entered is invalid. Please check it and try again.", Harness.Get<Label>(dialog, "lblMessage").Text);
+
+                // A mistyped key that mixes letters and digits is refused the same way.
+                Harness.Get<Label>(dialog, "lblMessage").Text = "";
+                Harness.Get<PictureBox>(dialog, "pbxKeyValid").Image = null;
+                string[] mixed = "ABCDE-F1234-5ABCD-E9876-5ZZZZ".Split('-');
+                for (int i = 0; i < 5; i++)
+                {
+                    boxes[i].Text = mixed[i];
+                }
+                register.PerformClick();
+                Assert.NotNull(Harness.Get<PictureBox>(dialog, "pbxKeyValid").Image);
+                Assert.Equal("The Registration Key you entered is invalid. Please check it and try again.", Harness.Get<Label>(dialog, "lblMessage").Text);
+                Assert.True(dialog.Visible);
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -26,22 +27,65 @@ namespace BriefClips.Tests
         [Fact]
         public void DraggedRegionBecomesAnImageClipAndEscapeAddsNone()
         {
+            // Another program's window of a known colour, which paints itself when uncovered,
+            // fills the screen under BriefClips.
+            const string lime = "var f = new System.Windows.Forms.Form(); f.BackColor = System.Drawing.Color.Lime; f.StartPosition = System.Windows.Forms.FormStartPosition.Manual; f.Bounds = System.Windows.Forms.Screen.PrimaryScreen.Bounds; System.Windows.Forms.Application.Run(f);";
+            Process behind = Process.Start("csharp", "-r:System.Windows.Forms -r:System.Drawing -e \"" + lime + "\"");
+            try
+            {
+                Assert.True(Harness.PumpUntil(() => { using (Bitmap screen = Screenshot.grabFullScreen()) { return screen.GetPixel(600, 500).ToArgb() == Color.Lime.ToArgb(); } }, 20000));
+                using (BriefClipsForm form = Harness.Start())
+                {
+                    Harness.WhenOpen<Screenshot>(shot => {
+                        shot.rect = new Rectangle(form.Left + 100, form.Top + 100, 40, 30);
+                        shot.Close();
+                    });
+                    Harness.Get<ToolStripButton>(form, "btnScreenshot").PerformClick();
+
+                    Assert.Single(Harness.Tree(form).Nodes[0].Nodes);
+                    Bitmap clip = (Bitmap)Harness.Get<PictureBox>(form, "pbxClip").Image;
+                    Assert.Equal(new Size(40, 30), clip.Size);
+                    Assert.Equal(Color.Lime.ToArgb(), clip.GetPixel(20, 15).ToArgb());
+                    Assert.True(form.Visible);
+
+                    Harness.WhenOpen<Screenshot>(shot => Harness.Call(shot, "Screenshot_KeyDown", shot, new KeyEventArgs(Keys.Escape)));
+                    Harness.Get<ToolStripMenuItem>(form, "cmnuSysTrayScreenshot").PerformClick();
+                    Assert.Single(Harness.Tree(form).Nodes[0].Nodes);
+                }
+            }
+            finally
+            {
+                behind.Kill();
+            }
+        }
+
+        [Fact]
+        public void TrayIconLeftClickRestoresTheMinimisedWindowAndRightClickOnlyOpensTheMenu()
+        {
             using (BriefClipsForm form = Harness.Start())
             {
-                Harness.WhenOpen<Screenshot>(shot => {
-                    shot.rect = new Rectangle(10, 20, 40, 30);
-                    shot.Close();
-                });
-                Harness.Get<ToolStripButton>(form, "btnScreenshot").PerformClick();
+                form.WindowState = FormWindowState.Minimized;
+                Assert.True(Harness.PumpUntil(() => !form.Visible), "minimised to the tray");
+                // The icon's own window gets the button as the runtime hands it a click.
+                Form icon = Harness.Get<Form>(Harness.Get<NotifyIcon>(form, "notifyIcon"), "window");
+                ContextMenuStrip menu = Harness.Get<ContextMenuStrip>(form, "cmnuSysTray");
 
-                Assert.Single(Harness.Tree(form).Nodes[0].Nodes);
-                Assert.Equal(new Size(40, 30), Harness.Get<PictureBox>(form, "pbxClip").Image.Size);
+                TrayButtonUp(icon, 0x0205);     // WM_RBUTTONUP
+                Assert.True(menu.Visible, "tray menu open");
+                Assert.Equal(FormWindowState.Minimized, form.WindowState);
+                menu.Close();
+
+                TrayButtonUp(icon, 0x0202);     // WM_LBUTTONUP
+                Assert.Equal(FormWindowState.Normal, form.WindowState);
                 Assert.True(form.Visible);
-
-                Harness.WhenOpen<Screenshot>(shot => Harness.Call(shot, "Screenshot_KeyDown", shot, new KeyEventArgs(Keys.Escape)));
-                Harness.Get<ToolStripMenuItem>(form, "cmnuSysTrayScreenshot").PerformClick();
-                Assert.Single(Harness.Tree(form).Nodes[0].Nodes);
             }
+        }
+
+        static void TrayButtonUp(Form icon, int message)
+        {
+            object[] args = { Message.Create(icon.Handle, message, IntPtr.Zero, IntPtr.Zero) };
+            Harness.Call(icon, "WndProc", args);
+            Harness.PumpUntil(() => false, 300);
         }
 
         [Fact]
@@ -142,6 +186,25 @@ namespace BriefClips.Tests
                 form.AppOpts.OpenAtStartup = false;
                 form.AppOpts.writeOptsToReg();
                 Assert.Null(Registry.GetValue(run, "BriefClips", null));
+            }
+        }
+
+        [Fact]
+        public void OnlineHelpHandsItsAddressToTheDesktopOpener()
+        {
+            // With no desktop running, xdg-open hands the address to the program in BROWSER.
+            string dir = Harness.TempDir();
+            string opened = Path.Combine(dir, "opened");
+            string browser = Path.Combine(dir, "browser");
+            File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > '" + opened + "'\n");
+            Process.Start("chmod", "+x " + browser).WaitForExit();
+            Environment.SetEnvironmentVariable("BROWSER", browser);
+            using (BriefClipsForm form = Harness.Start())
+            {
+                Harness.Get<ToolStripMenuItem>(form, "mniHelpOnlineHelp").PerformClick();
+
+                Assert.True(Harness.PumpUntil(() => File.Exists(opened) && File.ReadAllText(opened).Trim() == Properties.Resources.HelpURL, 10000));
+                Assert.True(form.Visible);
             }
         }
 
