@@ -96,12 +96,15 @@ namespace BriefClips.Tests
             {
                 ClipInfo clip = Harness.Book(form).addClip(new DataObject(DataFormats.Bitmap, new Bitmap(24, 16)));
                 Harness.Call(form, "addNodeToTree", clip);
-                form.AppOpts.LastDir = dir + Path.DirectorySeparatorChar;
                 ImageFormat[] formats = { ImageFormat.Bmp, ImageFormat.Jpeg, ImageFormat.Gif, ImageFormat.Png, ImageFormat.Tiff };
                 string[] extensions = { ".bmp", ".jpg", ".gif", ".png", ".tiff" };
                 for (int i = 0; i < extensions.Length; i++)
                 {
-                    string file = Path.Combine(dir, "picture" + extensions[i]);
+                    // Each dialog opens on an empty folder: Mono's file dialog can hang on closing
+                    // while it still makes thumbnails of the images it lists.
+                    string folder = Directory.CreateDirectory(Path.Combine(dir, extensions[i].Substring(1))).FullName;
+                    form.AppOpts.LastDir = folder + Path.DirectorySeparatorChar;
+                    string file = Path.Combine(folder, "picture" + extensions[i]);
                     Harness.WhenOpen(f => f.GetType().Name == "DialogForm", dialog => ChooseFile(dialog, file));
                     Harness.Get<ToolStripMenuItem>(form, "cmnuImageSave").PerformClick();
 
