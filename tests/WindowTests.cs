@@ -69,9 +69,11 @@ namespace BriefClips.Tests
                 // The icon's own window gets the button as the runtime hands it a click.
                 Form icon = Harness.Get<Form>(Harness.Get<NotifyIcon>(form, "notifyIcon"), "window");
                 ContextMenuStrip menu = Harness.Get<ContextMenuStrip>(form, "cmnuSysTray");
+                bool menuOpened = false;
+                menu.Opened += (s, e) => menuOpened = true;
 
                 TrayButtonUp(icon, 0x0205);     // WM_RBUTTONUP
-                Assert.True(menu.Visible, "tray menu open");
+                Assert.True(menuOpened, "tray menu opened");
                 Assert.Equal(FormWindowState.Minimized, form.WindowState);
                 menu.Close();
 
