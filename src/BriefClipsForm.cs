@@ -954,9 +954,8 @@ namespace BriefClips {
 
 		/// <summary>
 		/// The window is hidden, its messages handled so the hide reaches the screen, and given
-		/// 250 ms to vanish so it is left out of the capture. The
-		/// full screen is grabbed before the selection dialog opens, so the dialog is not in the
-		/// image.
+		/// 250 ms to vanish so it is left out of the capture. The full screen is grabbed before the
+		/// selection dialog opens, so the dialog is not in the image.
 		/// </summary>
 		private void TakeScreenshot() {
 			if (this.WindowState != FormWindowState.Minimized) { this.Visible = false; Application.DoEvents(); Thread.Sleep(250);}
