@@ -362,8 +362,8 @@ namespace BriefClips {
 				}
 			}
 			if (format == DataFormats.Bitmap) {
-				// Bitmap size is shown as height x width.
-				stlSize.Text = SelectedClipInfo.Sizes[i].bmpDimentions.Height + @"x" + SelectedClipInfo.Sizes[i].bmpDimentions.Width + @" pixels.";
+				// Bitmap size is shown as width x height.
+				stlSize.Text = SelectedClipInfo.Sizes[i].bmpDimentions.Width + @"x" + SelectedClipInfo.Sizes[i].bmpDimentions.Height + @" pixels.";
 			} else if (format == DataFormats.Html) {
 				// For example, 2048 bytes shows as "2.0 KB (2,048 bytes)".
 				stlSize.Text = (SelectedClipInfo.Sizes[i].dataSize / 1024.0).ToString("F1") + @" KB (" + SelectedClipInfo.Sizes[i].dataSize.ToString("N0") + @" bytes)";

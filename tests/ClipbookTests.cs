@@ -78,7 +78,7 @@ namespace BriefClips.Tests
                 Harness.Get<ToolStripMenuItem>(form, "mniClipImage").PerformClick();
                 Assert.True(Harness.Get<PictureBox>(form, "pbxClip").Visible);
                 Assert.Equal(new Size(30, 20), Harness.Get<PictureBox>(form, "pbxClip").Image.Size);
-                Assert.Equal("20x30 pixels.", Harness.Get<ToolStripStatusLabel>(form, "stlSize").Text);
+                Assert.Equal("30x20 pixels.", Harness.Get<ToolStripStatusLabel>(form, "stlSize").Text);
             }
         }
 
