@@ -6,13 +6,15 @@ using Microsoft.Win32;
 using System.Drawing.Imaging;
 using System.Collections;
 using System.Runtime.InteropServices;
+using System.Globalization;
+using System.Security.Principal;
 
 namespace BriefClips
 {
     /// <summary>
     /// Holds every user setting, loads it from the current user's registry hive when built, and
     /// writes it back on demand. Building one also re-registers the .cbk and .cli file types every
-    /// time.
+    /// time an administrator runs it.
     /// </summary>
     public class AppOptions
     {
@@ -64,13 +66,16 @@ namespace BriefClips
         
         /// <summary>
         /// readOptsFromReg runs initSettings first, so every field has a default before any stored
-        /// value replaces it. regFileTypes writes under HKEY_LOCAL_MACHINE and catches nothing, so
-        /// any registry failure there escapes this constructor.
+        /// value replaces it. regFileTypes writes under HKEY_LOCAL_MACHINE, which only an
+        /// administrator can write, so for any other user the options are used without it.
         /// </summary>
         public AppOptions()
         {
             readOptsFromReg();
-            regFileTypes();           
+            if (new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator))
+            {
+                regFileTypes();
+            }
         }
 
         /// <summary>
@@ -188,9 +193,8 @@ namespace BriefClips
 
             RegK = Registry.CurrentUser.CreateSubKey(@"Software\BriteFen\BriefClips\TextFont", RegistryKeyPermissionCheck.ReadWriteSubTree);
             RegK.SetValue("FamilyName", TextFont.FontFamily.Name, RegistryValueKind.String);
-            // A float stored as a DWord is rounded to a whole number, so 12.75 points reads back
-            // as 13.
-            RegK.SetValue("emSize", TextFont.Size, RegistryValueKind.DWord);
+            // Stored as invariant text, so a size such as 12.75 points reads back whole.
+            RegK.SetValue("emSize", TextFont.Size.ToString(CultureInfo.InvariantCulture), RegistryValueKind.String);
             RegK.SetValue("FontStyle", TextFont.Style, RegistryValueKind.DWord);
             // The colour is kept under the TextFont subkey as a signed ARGB integer. For example,
             // opaque black is stored as -16777216.
@@ -252,8 +256,10 @@ namespace BriefClips
             // account.
             if (!acctEnum.MoveNext()) // there are no email accounts so remove any stored one
             {
-                if (Registry.CurrentUser.OpenSubKey(@"Software\BriteFen\BriefClips\Email\1") != null)
+                RegistryKey oldKey = Registry.CurrentUser.OpenSubKey(@"Software\BriteFen\BriefClips\Email\1");
+                if (oldKey != null)
                 {
+                    oldKey.Close();
                     Registry.CurrentUser.DeleteSubKey(@"Software\BriteFen\BriefClips\Email\1");
                 }
                 acctEnum.Dispose();
@@ -579,9 +585,9 @@ namespace BriefClips
             }
             else
             {
-                // emSize was written as a DWord and comes back as an int, so Convert is needed to
-                // turn it into a float.
-                emSize = (float)Convert.ToDouble(tmpObj);
+                // emSize comes back as invariant text, or as an int where it was written as a
+                // DWord, so Convert is needed to turn it into a float.
+                emSize = (float)Convert.ToDouble(tmpObj, CultureInfo.InvariantCulture);
             }
             tmpObj = RegK.GetValue("FontStyle");
             if (tmpObj == null)

@@ -597,12 +597,11 @@ namespace BriefClips {
 			SetWindowTitle(_clipbook.getClipbookInfo().PathFileNameExt);
 		}
 		/// <summary>
-		/// The clipbook is marked unchanged so closeClipbook does not ask a second time. Cancelling
-		/// the dialog keeps the current clipbook open.
+		/// Once a file is chosen, the clipbook is marked unchanged so closeClipbook does not ask a
+		/// second time. Cancelling the dialog keeps the current clipbook open, changes and all.
 		/// </summary>
 		private void mniClipbookOpen_Click(object sender, EventArgs e) {
 			SaveClipbookPrompt();
-			_clipbook.setChanged(false);
 			OpenFileDialog dlgOpenClipbook = new OpenFileDialog();
 			DialogResult dr;
 			dlgOpenClipbook.InitialDirectory = this.AppOpts.LastDir;
@@ -610,6 +609,7 @@ namespace BriefClips {
 			dlgOpenClipbook.Multiselect = false;
 			dr = dlgOpenClipbook.ShowDialog();
 			if (dr != DialogResult.OK) { return; }
+			_clipbook.setChanged(false);
 			openClipbookFromFile(dlgOpenClipbook.FileName);
 		}
 
@@ -655,7 +655,7 @@ namespace BriefClips {
 				if (!File.Exists(rcEnum.Current)) { delnames[counter] = rcEnum.Current; counter++; }
 			}
 			counter = 0;
-			while (delnames[counter] != null) { AppOpts.RecentClipbooks.Remove(delnames[counter]); counter++; }
+			while (counter < delnames.Length && delnames[counter] != null) { AppOpts.RecentClipbooks.Remove(delnames[counter]); counter++; }
 		}
 
 		private void mniClipbookRecentClipbooks_Click(object sender, EventArgs e) {
@@ -1182,13 +1182,13 @@ namespace BriefClips {
 				MessageBox.Show("Could not download the update information file. Please go to vendor.example to check if an update exists. Your version is " + Properties.Resources.Version);
 				return;
 			}
-			// Versions are compared as numbers, e.g. 3.1 < 3.2. When the server reports an older
-			// version, no message is shown.
-			if (Convert.ToDouble(Properties.Resources.Version) < Convert.ToDouble(version)) {
+			// Versions are compared part by part, e.g. 3.1 < 3.1.5 < 3.2. When the server reports an
+			// older version, no message is shown.
+			if (new Version(Properties.Resources.Version) < new Version(version)) {
 				if (MessageBox.Show("A newer version - " + version + " - is now available. Would you like to download it?", "Update available", MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1) == DialogResult.Yes) {
 					Online.goToURL(downloadPage);
 				}
-			} else if (Convert.ToDouble(Properties.Resources.Version) == Convert.ToDouble(version)) {
+			} else if (new Version(Properties.Resources.Version) == new Version(version)) {
 				MessageBox.Show("Your version - " + Properties.Resources.Version + " - is the most current. Thank you for checking!");
 			}
 		}

@@ -178,7 +178,8 @@ namespace BriefClips
                     }
                     if (SupportedFormats[i] == DataFormats.Html) 
                     {                        
-                        _clData.SetData(DataFormats.Html,null);
+                        _clData.SetRawHtml((string)data.GetData(DataFormats.Html));
+                        _clData.SetData(DataFormats.Html, _clData.GetRawHtml());
                         _clInfo.populateSize(k++, SupportedFormats[i], _clData.Html);
                     }
                     if (SupportedFormats[i] == DataFormats.Rtf) 
@@ -294,7 +295,7 @@ namespace BriefClips
                     //save bitmap for each desired format
                     string bmpFilenameWithExt =  _clFileName + ".bmp";
                     // The clip file stores only the .bmp name. openClip looks for that file next
-                    // to the clip, so it exists only if the .bmp option, index 0, was on.
+                    // to the clip, so the .bmp, index 0, is written whatever its option.
                     bw.Write(bmpFilenameWithExt);
 
                     //copy bitmap of clip to save
@@ -305,7 +306,7 @@ namespace BriefClips
                         // One flag is written per graphic format whether or not it is saved, so a
                         // reader can skip a fixed 9 booleans.
                         bw.Write(opts.ImageClipFileFormatSave[j]);
-                        if (opts.ImageClipFileFormatSave[j])
+                        if (j == 0 || opts.ImageClipFileFormatSave[j])
                         {
                             
                             FileInfo f = new FileInfo(_clDir + _clFileName + picext[j]);

@@ -63,11 +63,11 @@ namespace BriefClips
                     IntPtr ptr = GetClipboardData(format);
                     IntPtr ptrLoc = GlobalLock(ptr);
                     uint ptrSize = GlobalSize(ptr);
-                    // The buffer takes the whole global block, so trailing bytes after the markup
-                    // end up in Html too.
+                    // The buffer takes the whole global block, so the null bytes that pad it after
+                    // the markup are trimmed off.
                     byte[] rawdata = new byte[ptrSize];
                     Marshal.Copy(ptrLoc, rawdata, 0, (int)ptrSize);
-                    this.Html = Encoding.UTF8.GetString(rawdata);
+                    this.Html = Encoding.UTF8.GetString(rawdata).TrimEnd('\0');
                     // Unlock comes before CloseClipboard, since the handle stays owned by the
                     // clipboard.
                     GlobalUnlock(ptr);
@@ -181,11 +181,14 @@ namespace BriefClips
         {
             //Clean up the HTML slightly:
             int SourceStart = (this.Html.IndexOf("SourceURL:") + "SourceURL:".Length);
-            // Page markup starts at the DOCTYPE if there is one, else at the first "<html";
-            // everything before it is clipboard header.
-            int StartIndex = ((this.Html.IndexOf("<!DOCTYPE") == -1) ? this.Html.IndexOf("<html") : this.Html.IndexOf("<!DOCTYPE"));
+            // Page markup starts at the DOCTYPE if there is one, else at the first "<html" in any
+            // case, else at the first tag; everything before it is clipboard header.
+            int StartIndex = ((this.Html.IndexOf("<!DOCTYPE", StringComparison.OrdinalIgnoreCase) == -1) ? this.Html.IndexOf("<html", StringComparison.OrdinalIgnoreCase) : this.Html.IndexOf("<!DOCTYPE", StringComparison.OrdinalIgnoreCase));
+            if (StartIndex == -1)
+                StartIndex = Math.Max(this.Html.IndexOf('<'), 0);
             int SourceLength = (StartIndex - Environment.NewLine.Length - SourceStart);
-            this.SourceURL = this.Html.Substring(SourceStart, SourceLength);
+            // The SourceURL header is optional; without it there is no source address.
+            this.SourceURL = (SourceStart < "SourceURL:".Length) ? "" : this.Html.Substring(SourceStart, SourceLength);
             // ParsedHtml keeps only the markup, from StartIndex to the end, with the header lines
             // removed.
             this.ParsedHtml = this.Html.Substring(StartIndex, this.Html.Length - StartIndex);

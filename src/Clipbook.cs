@@ -63,6 +63,8 @@ namespace BriefClips
         public Clipbook(string fileName)
         {
             _clips = new LinkedList<Clip>();
+            // A file that does not exist leaves the new clipbook's defaults in place.
+            initData();
             openClipbook(fileName);
             changed = false;
         }
@@ -188,6 +190,8 @@ namespace BriefClips
             if (findClip(ClipName))
             {
                 _clips.Remove(_CurClip);
+                // The removed clip is no longer current, so a later lookup scans the list.
+                _CurClip = null;
                 // The user is asked only when the behavior is Ask and _cbDir is non-null. _cbDir
                 // is never null after initData, so with Ask the prompt always appears.
                 if (deleteAsk == DeleteBehavior.Ask

@@ -91,7 +91,8 @@ namespace BriefClips
             }
             finally
             {
-                message.Attachments.Dispose();
+                message.Dispose();
+                client.Dispose();
             }
         }
 

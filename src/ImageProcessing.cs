@@ -39,8 +39,14 @@ namespace BriefClips
             myEncoderParameter2 = new EncoderParameter(myEncoder2, interlaced ? (long) 7 : (long) 8); // interlaced = 7;
             myEncoderParameters.Param[0] = myEncoderParameter;
             myEncoderParameters.Param[1] = myEncoderParameter2;
-            src.Save(targetFile,imageCodecInfo, myEncoderParameters);
-            src.Dispose();
+            try
+            {
+                src.Save(targetFile,imageCodecInfo, myEncoderParameters);
+            }
+            finally
+            {
+                src.Dispose();
+            }
             src = null;
         }
 
@@ -74,8 +80,14 @@ namespace BriefClips
             myEncoderParameter2 = new EncoderParameter(myEncoder2, interlaced ? (long)7 : (long)8); // interlaced = 7;
             myEncoderParameters.Param[0] = myEncoderParameter;
             myEncoderParameters.Param[1] = myEncoderParameter2;
-            src.Save(targetFile, imageCodecInfo, myEncoderParameters);
-            src.Dispose();
+            try
+            {
+                src.Save(targetFile, imageCodecInfo, myEncoderParameters);
+            }
+            finally
+            {
+                src.Dispose();
+            }
             src = null;
         }
 

@@ -31,6 +31,8 @@ namespace BriefClips {
     [System.Runtime.InteropServices.DllImport("GDI32.dll")]
     public static extern IntPtr CreateDC(IntPtr Driver, IntPtr Device, IntPtr NotUsed, IntPtr lpInitData);
     [System.Runtime.InteropServices.DllImport("GDI32.dll")]
+    public static extern bool DeleteDC(IntPtr hdc);
+    [System.Runtime.InteropServices.DllImport("GDI32.dll")]
     public static extern bool BitBlt(IntPtr hdcDest, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hdcSrc, int nXSrc, int nYSrc, int dwRop);
 
 
@@ -103,6 +105,8 @@ namespace BriefClips {
     public  void Cleanup() {
       BorderPen.Dispose();
       FillBrush.Dispose();
+      BGBrush.Dispose();
+      reg.Dispose();
       gThisScreen.Dispose();
       if (bmp != null)
         bmp.Dispose();
@@ -143,8 +147,8 @@ namespace BriefClips {
       drawSelectedRectangle();
     }
     /// <summary>
-    /// The final calcRect leaves rect holding the selection after the form closes, for capture() to
-    /// use.
+    /// The final calcRect leaves rect holding the selection, turned into screen coordinates, after
+    /// the form closes, for capture() to use.
     /// </summary>
     private void Screenshot_MouseUp( object sender, MouseEventArgs e )
     {
@@ -152,6 +156,7 @@ namespace BriefClips {
                 return;
       LeftMouseBtnDown = false;
       calcRect();
+      rect = RectangleToScreen(rect);
       this.Close();
     }
     /// <summary>
@@ -196,20 +201,23 @@ namespace BriefClips {
       bmp = new Bitmap(rect.Width, rect.Height, displayGraphics);
       Graphics graphics = Graphics.FromImage(bmp);
       // BitBlt needs raw handles; each GetHdc is paired with a ReleaseHdc before either Graphics
-      // is used again.
-      displayHdc = displayGraphics.GetHdc();
+      // is used again. The display DC itself is deleted once both are released.
+      IntPtr srcHdc = displayGraphics.GetHdc();
       IntPtr hdc = graphics.GetHdc();
       BitBlt(hdc, //hdcDest	 A handle to the destination device context.
              0,   // nXDest	 The x-coordinate, in logical units, of the upper-left corner of the destination rectangle.
              0,   //nYDest	 The y-coordinate, in logical units, of the upper-left corner of the destination rectangle.
              rect.Width,//nWidth	The width, in logical units, of the source and destination rectangles.
              rect.Height,//nHeight	 The height, in logical units, of the source and the destination rectangles.
-             displayHdc, //hdcSrc	 A handle to the source device context.
+             srcHdc, //hdcSrc	 A handle to the source device context.
              rect.Left,//nXSrc	  The x-coordinate, in logical units, of the upper-left corner of the source rectangle.
              rect.Top, //nYSrc	The y-coordinate, in logical units, of the upper-left corner of the source rectangle.
              Convert.ToInt32(CopyPixelOperation.SourceCopy));
-      displayGraphics.ReleaseHdc(displayHdc);
+      displayGraphics.ReleaseHdc(srcHdc);
       graphics.ReleaseHdc(hdc);
+      graphics.Dispose();
+      displayGraphics.Dispose();
+      DeleteDC(displayHdc);
       return bmp;
     }//End of capture
     private Bitmap capture2() {
@@ -256,8 +264,8 @@ namespace BriefClips {
       //Erase
       reg.Union(rect);
 
-      EndPos.X = MousePosition.X;
-      EndPos.Y = MousePosition.Y;
+      // The pointer is taken in client coordinates, the same as the start point.
+      EndPos = PointToClient(MousePosition);
 
       // If the pointer is level with the start point on either axis, none of the four branches
       // match and rect keeps its previous value.

@@ -107,6 +107,18 @@ namespace BriefClips.Tests
                 Assert.Equal(DragDropEffects.Copy, drag.Effect);
                 Assert.Single(Harness.Tree(form).Nodes[0].Nodes);
                 Assert.Equal("dropped text", Harness.Get<TextBox>(form, "txtClip").Text);
+
+                // HTML comes from the dropped data, with or without the SourceURL header and the
+                // html tag, in any case.
+                string[] pages = { "Version:0.9\r\n<HTML><BODY>Hi</BODY></HTML>", "Version:0.9\r\nSourceURL:http://example.com/\r\n<b>Hi</b>" };
+                foreach (string page in pages)
+                {
+                    System.Threading.Thread.Sleep(5);
+                    drag = new DragEventArgs(new DataObject(DataFormats.Html, page), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.None);
+                    Harness.Call(form, "BriefClipsForm_DragDrop", form, drag);
+                    TreeNode node = Harness.Tree(form).SelectedNode;
+                    Assert.Equal(page.Substring(page.IndexOf('<')), Harness.Book(form).getClipData(node.Name, DataFormats.Html));
+                }
             }
         }
     }

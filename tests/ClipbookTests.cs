@@ -138,6 +138,7 @@ namespace BriefClips.Tests
                 form.AppOpts.OnClipDelete = DeleteBehavior.LeaveFile;
                 Harness.Get<ToolStripMenuItem>(form, "mniClipDelete").PerformClick();
                 Assert.Empty(Clips(form));
+                Assert.Null(Harness.Book(form).getClipInfo(clips[0].Name));
                 Assert.True(File.Exists(Path.Combine(clipDir, clips[0].Name + ".cli")));
                 Assert.False(Harness.Get<TextBox>(form, "txtClip").Visible);
             }
@@ -216,6 +217,7 @@ namespace BriefClips.Tests
             using (BriefClipsForm form = Harness.Restart(file))
             {
                 Assert.Equal(4, Clips(form).Length);
+                form.AppOpts.ImageClipFileFormatSave[0] = false;   // .bmp, which the clip file names
                 form.AppOpts.ImageClipFileFormatSave[1] = true;    // .jpg
                 form.AppOpts.ImageClipFileFormatSave[3] = true;    // .png
                 Harness.Book(form).saveClipbook(copy, form.AppOpts);
@@ -249,6 +251,12 @@ namespace BriefClips.Tests
             using (BriefClipsForm form = Harness.Start(SavedClipbook(Text("one"))))
             {
                 Rename(form, Clips(form)[0], "Renamed");
+                // Declining the save and then cancelling Open leaves the changes unsaved.
+                Harness.WhenOpen(f => f.GetType().Name == "MessageBoxForm", box => {
+                    Harness.WhenOpen(f => f.GetType().Name == "DialogForm", dialog => dialog.Close());
+                    box.Close();
+                });
+                Harness.Get<ToolStripMenuItem>(form, "mniClipbookOpen").PerformClick();
                 Func<string> caption = Harness.CloseNextMessageBox();
 
                 Harness.Get<ToolStripMenuItem>(form, "mniClipbookCloseclipbook").PerformClick();
@@ -281,6 +289,16 @@ namespace BriefClips.Tests
                 recent.DropDownItems[0].PerformClick();
                 Assert.Equal("b", Harness.Get<TextBox>(form, "txtClip").Text);
                 Assert.Equal(files[1], new AppOptions().RecentClipbooks.First.Value);
+
+                // A full list of files that are all gone empties the menu.
+                form.AppOpts.NumOfRecentClipbooks = AppOptions.MAXRECENTCLIPBOOKS;
+                form.AppOpts.RecentClipbooks.Clear();
+                for (int i = 0; i < AppOptions.MAXRECENTCLIPBOOKS; i++)
+                {
+                    form.AppOpts.RecentClipbooks.AddLast(Path.Combine(Harness.TempDir(), "gone.cbk"));
+                }
+                Harness.Get<ToolStripMenuItem>(form, "mniClipbook").PerformClick();
+                Assert.Empty(recent.DropDownItems);
             }
         }
     }

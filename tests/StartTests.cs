@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -48,6 +49,27 @@ namespace BriefClips.Tests
                 Assert.Equal("Error opening file", caption());
                 Assert.Equal("New Clipbook", Harness.Tree(form).Nodes[0].Text);
             }
+            // A clipbook made for a file that does not exist yet starts as a new one and saves.
+            Clipbook book = new Clipbook(file);
+            book.addClip(new DataObject(DataFormats.UnicodeText, "kept"));
+            Assert.True(book.saveClipbook(file, new AppOptions()));
+            Assert.Equal(1, new Clipbook(file).Count());
+        }
+
+        [Fact]
+        public void OptionsLoadForAUserWithoutAdministratorRights()
+        {
+            // An ordinary user (nobody) can't write the machine hive that holds the file types.
+            string dir = Harness.TempDir();
+            string exe = Path.Combine(dir, "BriefClips.exe");
+            File.Copy(typeof(AppOptions).Assembly.Location, exe);
+            Process.Start("chmod", "-R a+rwx " + dir).WaitForExit();
+            ProcessStartInfo psi = new ProcessStartInfo("setpriv", "--reuid=nobody --regid=nogroup --clear-groups env HOME=" + dir + " csharp -r:" + exe + " -e \"new BriefClips.AppOptions();\"");
+            psi.UseShellExecute = false;
+            Process user = Process.Start(psi);
+
+            Assert.True(user.WaitForExit(60000));
+            Assert.Equal(0, user.ExitCode);
         }
 
         [Fact]

@@ -36,9 +36,14 @@ namespace BriefClips.Tests
                 Assert.True(Harness.PumpUntil(() => { using (Bitmap screen = Screenshot.grabFullScreen()) { return screen.GetPixel(600, 500).ToArgb() == Color.Lime.ToArgb(); } }, 20000));
                 using (BriefClipsForm form = Harness.Start())
                 {
+                    // A drag from one screen point to another, whatever the window's border.
                     Harness.WhenOpen<Screenshot>(shot => {
-                        shot.rect = new Rectangle(form.Left + 100, form.Top + 100, 40, 30);
-                        shot.Close();
+                        Point start = new Point(form.Left + 100, form.Top + 100);
+                        Point down = shot.PointToClient(start);
+                        Cursor.Position = start;
+                        Harness.Call(shot, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, down.X, down.Y, 0));
+                        Cursor.Position = new Point(start.X + 40, start.Y + 30);
+                        Harness.Call(shot, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, down.X + 40, down.Y + 30, 0));
                     });
                     Harness.Get<ToolStripButton>(form, "btnScreenshot").PerformClick();
 
