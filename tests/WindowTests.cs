@@ -38,6 +38,7 @@ namespace BriefClips.Tests
                 {
                     // A drag from one screen point to another, whatever the window's border.
                     Harness.WhenOpen<Screenshot>(shot => {
+                        Harness.PumpUntil(() => false, 300);    // the window manager places it
                         Point start = new Point(form.Left + 100, form.Top + 100);
                         Point down = shot.PointToClient(start);
                         Cursor.Position = start;
