@@ -479,7 +479,7 @@ namespace BriefClips {
 						}
 					}
 					if (clp.Formats[i] == DataFormats.Bitmap) {
-						pbxClip.Image = (Bitmap)(Image)_clipbook.getClipData(SelectedNode.Name, DataFormats.Bitmap);
+						pbxClip.Image = (Bitmap)_clipbook.getClipData(SelectedNode.Name, DataFormats.Bitmap);
 						btnBmp.Enabled = true;
 						mniClipImage.Enabled = true;
 						if (i == 0) {
@@ -753,7 +753,7 @@ namespace BriefClips {
 				email.ContentType = EmailBodyContentType.PlainText;
 			} else if (clp.Formats[0] == DataFormats.Bitmap) {
 				tmpFilename = Path.GetTempPath() + SelectedNode.Name + ".jpg";
-				ImageProcessing.SaveImageAsJpeg((Bitmap)(Image)pbxClip.Image, tmpFilename, AppOpts.JpegQuality, AppOpts.JpegInterlaced);
+				ImageProcessing.SaveImageAsJpeg((Bitmap)pbxClip.Image, tmpFilename, AppOpts.JpegQuality, AppOpts.JpegInterlaced);
 				email.AttachedFiles.AddLast(tmpFilename);
 			}
 			email.body = sbEmailNote.ToString();
@@ -963,7 +963,7 @@ namespace BriefClips {
 			Screenshot sshot = new Screenshot();
 			sshot.ShowDialog(this);
 			// The rectangle is copied before Cleanup is called on the dialog.
-			Rectangle rect = new Rectangle(sshot.rect.X, sshot.rect.Y, sshot.rect.Width, sshot.rect.Height);
+			Rectangle rect = sshot.rect;
 			sshot.Cleanup();
 			Bitmap bmpClip = Screenshot.CopyBmpRect(bmpFullScreen, rect);
 			bmpFullScreen.Dispose();
