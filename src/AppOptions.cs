@@ -25,7 +25,7 @@ namespace BriefClips
         /// refreshes icons and open commands without a restart.
         /// </summary>
         const Int32 SHCNE_ASSOCCHANGED = 0x8000000;
-        const Int32 SHCFN_IDLIST = 0;
+        const Int32 SHCNF_IDLIST = 0;
 
         /// <summary>
         /// Upper bound for recent clipbooks, separate from the user-chosen NumOfRecentClipbooks.
@@ -770,7 +770,7 @@ namespace BriefClips
             myKey.Close();
             // Tells the shell that associations have changed, so new icons and open commands take
             // effect without restarting Explorer.
-            SHChangeNotify(SHCNE_ASSOCCHANGED, SHCFN_IDLIST, IntPtr.Zero, IntPtr.Zero);
+            SHChangeNotify(SHCNE_ASSOCCHANGED, SHCNF_IDLIST, IntPtr.Zero, IntPtr.Zero);
         }
 
         /// <summary>

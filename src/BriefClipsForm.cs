@@ -649,7 +649,7 @@ namespace BriefClips {
 		/// </summary>
 		private void CleanRecentList() {
 			LinkedList<string>.Enumerator rcEnum = AppOpts.RecentClipbooks.GetEnumerator();
-			string[] delnames = new string[25];
+			string[] delnames = new string[AppOptions.MAXRECENTCLIPBOOKS];
 			int counter = 0;
 			while (rcEnum.MoveNext() == true) {
 				if (!File.Exists(rcEnum.Current)) { delnames[counter] = rcEnum.Current; counter++; }

@@ -36,7 +36,7 @@ namespace BriefClips
 
             EncoderParameter myEncoderParameter = new EncoderParameter(myEncoder, quality);
             EncoderParameter myEncoderParameter2;
-            myEncoderParameter2 = new EncoderParameter(myEncoder2, interlaced ? (long) 7 : (long) 8); // interlaced = 7;
+            myEncoderParameter2 = new EncoderParameter(myEncoder2, (long)(interlaced ? EncoderValue.ScanMethodInterlaced : EncoderValue.ScanMethodNonInterlaced));
             myEncoderParameters.Param[0] = myEncoderParameter;
             myEncoderParameters.Param[1] = myEncoderParameter2;
             try
@@ -77,7 +77,7 @@ namespace BriefClips
 
             EncoderParameter myEncoderParameter = new EncoderParameter(myEncoder, (long) 2);
             EncoderParameter myEncoderParameter2;
-            myEncoderParameter2 = new EncoderParameter(myEncoder2, interlaced ? (long)7 : (long)8); // interlaced = 7;
+            myEncoderParameter2 = new EncoderParameter(myEncoder2, (long)(interlaced ? EncoderValue.ScanMethodInterlaced : EncoderValue.ScanMethodNonInterlaced));
             myEncoderParameters.Param[0] = myEncoderParameter;
             myEncoderParameters.Param[1] = myEncoderParameter2;
             try
