@@ -98,8 +98,8 @@ namespace BriefClips {
 		/// </summary>
 		private void SaveClipbookPrompt() {
 			if (_clipbook.isChanged()) {
-				DialogResult boolSaveCB = MessageBox.Show(this, "Would you like to save \"" + _clipbook.getLabel() + "\"?", "Save Clipbook?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
-				if (boolSaveCB == DialogResult.Yes) { mniClipbookSave_Click(null, null); }
+				DialogResult saveAnswer = MessageBox.Show(this, "Would you like to save \"" + _clipbook.getLabel() + "\"?", "Save Clipbook?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+				if (saveAnswer == DialogResult.Yes) { mniClipbookSave_Click(null, null); }
 			}
 		}
 
@@ -588,8 +588,7 @@ namespace BriefClips {
 				string tempDir = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(fileName) + Path.DirectorySeparatorChar;
 				try {
 					Directory.Delete(tempDir, true);
-				} catch (Exception ex) {
-					string strEx = ex.Message;
+				} catch (Exception) {
 				}
 			}
 			_clipbook.saveClipbook(fileName, AppOpts);
@@ -764,8 +763,7 @@ namespace BriefClips {
 			if (tmpFilename != "") {
 				try {
 					File.Delete(tmpFilename);
-				} catch (Exception efd) {
-					string s = efd.Message;
+				} catch (Exception) {
 				}
 			}
 		}

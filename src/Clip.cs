@@ -299,8 +299,7 @@ namespace BriefClips
                     bw.Write(bmpFilenameWithExt);
 
                     //copy bitmap of clip to save
-                    Bitmap original = null;
-                    original = new Bitmap(_clData.bmp);
+                    Bitmap original = new Bitmap(_clData.bmp);
                     for (int j = 0; j < NUMGRAPHICFORMATS; j++)
                     {
                         // One flag is written per graphic format whether or not it is saved, so a

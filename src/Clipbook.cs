@@ -113,7 +113,6 @@ namespace BriefClips
             enC.MoveNext();
             for (int i = 0; i < ci.Length; i++)
             {
-                ci[i] = new ClipInfo();
                 ci[i] = enC.Current.getClipInfo();
                 enC.MoveNext();
             }
@@ -335,7 +334,7 @@ namespace BriefClips
                 clipDir = Path.GetDirectoryName(this._cbPathFileNameExt) + Path.DirectorySeparatorChar.ToString() + this._cbFileName + Path.DirectorySeparatorChar;
                 if (!Directory.Exists(clipDir))
                 {
-                    DirectoryInfo di = Directory.CreateDirectory(clipDir);
+                    Directory.CreateDirectory(clipDir);
                 }
             }
 

@@ -20,7 +20,7 @@ namespace BriefClips {
     Color FillColor;
     SolidBrush FillBrush;
     SolidBrush BGBrush;
-    // Graphics object to hke up the this form window.
+    // Graphics object to draw on this form window.
     Graphics gThisScreen;
     Rectangle FillRect;
     Region reg;
