@@ -16,6 +16,7 @@ namespace BriefClips
             if (disposing && (components != null))
             {
                 components.Dispose();
+                notifyIcon.Dispose();
             }
             base.Dispose(disposing);
         }

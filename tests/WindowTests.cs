@@ -171,8 +171,11 @@ namespace BriefClips.Tests
             form.Close();
             Assert.False(form.IsDisposed);
 
+            bool iconReleased = false;
+            Harness.Get<NotifyIcon>(form, "notifyIcon").Disposed += (s, e) => iconReleased = true;
             Harness.Get<ToolStripMenuItem>(form, "mniClipbookExitBriefClips").PerformClick();
             Assert.True(form.IsDisposed);
+            Assert.True(iconReleased, "tray icon released with the window");
 
             form = Harness.Restart();
             form.AppOpts.MinOnXClick = true;
